@@ -12,7 +12,7 @@ namespace DalroFen
         {
             get
             {
-                return _request.ResourceType;
+                return (ZalvaDexInterfaceNS.DSCEFResourceType)_request.ResourceType;
             }
         }
 
