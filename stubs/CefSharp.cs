@@ -74,7 +74,10 @@ namespace CefSharp
         internal readonly Engine Engine = new Engine();
         public event EventHandler<JavascriptBindingEventArgs> ResolveObject;
 
-        public JavascriptObjectRepository() { Engine.SetValue("CefSharp", this); }
+        public JavascriptObjectRepository()
+        {
+            Engine.SetValue("CefSharp", this);
+        }
 
         public void BindObjectAsync(string name) => ResolveObject?.Invoke(this, new JavascriptBindingEventArgs { ObjectRepository = this, ObjectName = name });
 
@@ -83,14 +86,14 @@ namespace CefSharp
 
     public static class Cef
     {
-        static bool initialized;
+        static bool _initialized;
 
         // Like the engine, it starts once a process.
         public static void Initialize(WinForms.CefSettings settings)
         {
-            if (initialized) throw new InvalidOperationException("Cef.Initialize can only be called once");
+            if (_initialized) throw new InvalidOperationException("Cef.Initialize can only be called once");
             Directory.CreateDirectory(settings.CachePath);
-            initialized = true;
+            _initialized = true;
         }
     }
 
@@ -102,13 +105,18 @@ namespace CefSharp
 
     class BeforeDownloadCallback : IBeforeDownloadCallback
     {
-        readonly string url;
-        public BeforeDownloadCallback(string url) { this.url = url; }
+        private string _url;
+
+        public BeforeDownloadCallback(string url)
+        {
+            _url = url;
+        }
+
         public bool IsDisposed { get; private set; }
 
         public void Continue(string downloadPath, bool showDialog)
         {
-            using (var client = new WebClient()) client.DownloadFile(url, downloadPath);
+            using (var client = new WebClient()) client.DownloadFile(_url, downloadPath);
             IsDisposed = true;
         }
     }
@@ -125,7 +133,10 @@ namespace CefSharp.WinForms
     // One browser with one frame: the control is its own IBrowser and main frame.
     public class ChromiumWebBrowser : Control, IWebBrowser, IBrowser, IFrame
     {
-        public ChromiumWebBrowser(string address) { Address = address; }
+        public ChromiumWebBrowser(string address)
+        {
+            Address = address;
+        }
 
         public string Address { get; private set; }
         public IRequestHandler RequestHandler { get; set; }
