@@ -28,7 +28,7 @@ namespace DalroFen
 
         public void Dispose()
         {
-            
+            _BeforeDownloadCallback.Dispose();
         }
     }
 }

@@ -43,7 +43,7 @@ namespace DalroFen
             _browser.FrameLoadEnd += (s, e) =>
             {
                 var frame = _browser.GetMainFrame();
-                frame.ExecuteJavaScriptAsync("CefSharp.BindObjectAsync(\"dscef\")", "about:blank");
+                frame.ExecuteJavaScriptAsync("CefSharp.BindObjectAsync(\"" + name + "\")", "about:blank");
             };
         }
 
@@ -54,7 +54,7 @@ namespace DalroFen
 
         public void SetDockStyle(int style)
         {
-            _browser.Dock = DockStyle.Fill;
+            _browser.Dock = (DockStyle)style;
         }
 
         public void BeginInvoke(Delegate delegate1)

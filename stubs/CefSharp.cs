@@ -30,7 +30,7 @@ namespace CefSharp
         ResourceType ResourceType { get; }
     }
 
-    public interface IBeforeDownloadCallback
+    public interface IBeforeDownloadCallback : IDisposable
     {
         bool IsDisposed { get; }
         void Continue(string downloadPath, bool showDialog);
@@ -119,6 +119,8 @@ namespace CefSharp
             using (var client = new WebClient()) client.DownloadFile(_url, downloadPath);
             IsDisposed = true;
         }
+
+        public void Dispose() => IsDisposed = true;
     }
 }
 

@@ -62,7 +62,7 @@ public class JobTests : IDSCEFRequestHandler, IDSCEFResourceRequestHandler, IDSC
         Assert.Equal(30, page.Width);
         var form = new Form();
         form.Controls.Add(page);
-        browser.SetDockStyle(0);
+        browser.SetDockStyle((int)DockStyle.Fill);
         browser.Refresh();
         Assert.Equal(form.ClientSize, page.Size);
     }
