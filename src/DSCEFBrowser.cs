@@ -57,14 +57,14 @@ namespace DalroFen
             _browser.Dock = (DockStyle)style;
         }
 
-        public void BeginInvoke(Delegate delegate1)
+        public void BeginInvoke(Delegate method)
         {
-            _browser.BeginInvoke(delegate1);
+            _browser.BeginInvoke(method);
         }
 
-        public void Invoke(Delegate delegate1)
+        public void Invoke(Delegate method)
         {
-            _browser.Invoke(delegate1);
+            _browser.Invoke(method);
         }
 
         public bool InvokeRequired()

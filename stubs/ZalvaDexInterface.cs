@@ -21,8 +21,8 @@ namespace ZalvaDexInterfaceNS
         void RegisterObject(string name, Object objectToBind);
         void ExecuteScriptAsync(string javascript);
         void SetDockStyle(int style);
-        void BeginInvoke(Delegate delegate1);
-        void Invoke(Delegate delegate1);
+        void BeginInvoke(Delegate method);
+        void Invoke(Delegate method);
         bool InvokeRequired();
         void SetSize(int width, int height);
         void Refresh();
