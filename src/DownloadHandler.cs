@@ -15,12 +15,12 @@ namespace DalroFen
 
         public void OnBeforeDownload(IWebBrowser webbrowser, CefSharp.IBrowser browser, DownloadItem downloadItem, IBeforeDownloadCallback callback)
         {
-            IDSWebBrowser webbrowser1 = new DSWebBrowser(webbrowser);
-            IDSBrowser browser1 = new DSBrowser(browser);
-            IDSDownloadItem downloadItem1 = new DSDownloadItem(downloadItem);
-            IDSBeforeDownloadCallback callback1 = new DSBeforeDownloadCallback(callback);
+            IDSWebBrowser dsWebBrowser = new DSWebBrowser(webbrowser);
+            IDSBrowser dsBrowser = new DSBrowser(browser);
+            IDSDownloadItem dsDownloadItem = new DSDownloadItem(downloadItem);
+            IDSBeforeDownloadCallback dsCallback = new DSBeforeDownloadCallback(callback);
 
-            _handler?.OnBeforeDownload(webbrowser1, browser1, downloadItem1, callback1);
+            _handler?.OnBeforeDownload(dsWebBrowser, dsBrowser, dsDownloadItem, dsCallback);
         }
 
         public void OnDownloadUpdated(IWebBrowser webbrowser, CefSharp.IBrowser browser, DownloadItem downloadItem, IDownloadItemCallback callback)

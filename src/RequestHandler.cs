@@ -15,13 +15,13 @@ namespace DalroFen
 
         public IResourceRequestHandler GetResourceRequestHandler(IWebBrowser webbrowser, CefSharp.IBrowser browser, IFrame frame, IRequest request)
         {
-            IDSWebBrowser webbrowser1 = new DSWebBrowser(webbrowser);
-            IDSBrowser browser1 = new DSBrowser(browser);
-            IDSFrame frame1 = new DSFrame(frame);
-            IDSRequest request1 = new DSRequest(request);
+            IDSWebBrowser dsWebBrowser = new DSWebBrowser(webbrowser);
+            IDSBrowser dsBrowser = new DSBrowser(browser);
+            IDSFrame dsFrame = new DSFrame(frame);
+            IDSRequest dsRequest = new DSRequest(request);
 
-            IDSCEFResourceRequestHandler handler1 = _handler?.GetResourceRequestHandler(webbrowser1, browser1, frame1, request1);
-            return handler1 == null ? null : new ResourceRequestHandler(handler1);
+            IDSCEFResourceRequestHandler dsHandler = _handler?.GetResourceRequestHandler(dsWebBrowser, dsBrowser, dsFrame, dsRequest);
+            return dsHandler == null ? null : new ResourceRequestHandler(dsHandler);
         }
     }
 }

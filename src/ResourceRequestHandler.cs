@@ -36,13 +36,13 @@ namespace DalroFen
 
         CefReturnValue IResourceRequestHandler.OnBeforeResourceLoad(IWebBrowser chromiumWebBrowser, CefSharp.IBrowser browser, IFrame frame, IRequest request, IRequestCallback callback)
         {
-            IDSWebBrowser webbrowser1 = new DSWebBrowser(chromiumWebBrowser);
-            IDSBrowser browser1 = new DSBrowser(browser);
-            IDSFrame frame1 = new DSFrame(frame);
-            IDSRequest request1 = new DSRequest(request);
-            IDSRequestCallback callback1 = new DSRequestCallback(callback);
+            IDSWebBrowser dsWebBrowser = new DSWebBrowser(chromiumWebBrowser);
+            IDSBrowser dsBrowser = new DSBrowser(browser);
+            IDSFrame dsFrame = new DSFrame(frame);
+            IDSRequest dsRequest = new DSRequest(request);
+            IDSRequestCallback dsCallback = new DSRequestCallback(callback);
 
-            return _handler.OnBeforeResourceLoad(webbrowser1, browser1, frame1, request1, callback1);
+            return _handler.OnBeforeResourceLoad(dsWebBrowser, dsBrowser, dsFrame, dsRequest, dsCallback);
         }
 
         
