@@ -6,29 +6,29 @@ namespace DalroFen
 {
     public class DSBeforeDownloadCallback : IDSBeforeDownloadCallback, IDisposable
     {
-        private CefSharp.IBeforeDownloadCallback _BeforeDownloadCallback;
+        private CefSharp.IBeforeDownloadCallback _beforeDownloadCallback;
 
-        public DSBeforeDownloadCallback(IBeforeDownloadCallback BeforeDownloadCallback)
+        public DSBeforeDownloadCallback(IBeforeDownloadCallback beforeDownloadCallback)
         {
-            _BeforeDownloadCallback = BeforeDownloadCallback;
+            _beforeDownloadCallback = beforeDownloadCallback;
         }
 
         public bool IsDisposed
         {
             get
             {
-                return _BeforeDownloadCallback.IsDisposed;
+                return _beforeDownloadCallback.IsDisposed;
             }
         }
 
         public void Continue(string downloadPath, bool showDialog)
         {
-            _BeforeDownloadCallback.Continue(downloadPath, showDialog);
+            _beforeDownloadCallback.Continue(downloadPath, showDialog);
         }
 
         public void Dispose()
         {
-            _BeforeDownloadCallback.Dispose();
+            _beforeDownloadCallback.Dispose();
         }
     }
 }
