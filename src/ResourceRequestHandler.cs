@@ -63,7 +63,6 @@ namespace DalroFen
 
         void IResourceRequestHandler.OnResourceRedirect(IWebBrowser chromiumWebBrowser, CefSharp.IBrowser browser, IFrame frame, IRequest request, IResponse response, ref string newUrl)
         {
-            var res = request.ResourceType;
         }
 
         bool IResourceRequestHandler.OnResourceResponse(IWebBrowser chromiumWebBrowser, CefSharp.IBrowser browser, IFrame frame, IRequest request, IResponse response)
